@@ -69,6 +69,110 @@ namespace DalraVex {
             return arrReturnArray;
         }
 
+        /// <summary>
+        /// One section of the system information text for a "Title|Class|Flag|Props" line. The
+        /// flag chooses the Simple (first row, one property a line) or the Special (table) format.
+        /// </summary>
+        public string GetInformation(string title, string className, string[] itemList, bool bIsOsOrOther, bool bIsLocalMachine, string strMachineName, string strDomain, string strUser, string strPassword) {
+            if (className == "Other") {
+                ArrayList alOther = new ArrayList();
+                alOther.Add(new string[] { Retrieve_SQLServerVersion(), Retrieve_NetFrameWorkVersion(), Retrieve_AntiVirusInformation() });
+                return GetFormatedInformationSimple(title, alOther, new string[] { "SQL Server", ".NET Framework", "Antivirus" });
+            }
+
+            if (className == "ArchestrAUser") {
+                return GetHeadingBlock(title) + new ArchestrAUserInfo().GetArchestrAUserInfo();
+            }
+
+            ArrayList alInfo = GetWin32Information("Win32_" + className, itemList, bIsLocalMachine, strMachineName, strDomain, strUser, strPassword);
+
+            foreach (string[] aryRow in alInfo) {
+                for (int i = 0; i < itemList.Length; i++) {
+                    switch (className + "." + itemList[i]) {
+                    case "LogicalDisk.DriveType":
+                        aryRow[i] = GetDriveTypeDesc(aryRow[i]);
+                        break;
+                    case "LogicalDisk.Size":
+                    case "LogicalDisk.FreeSpace":
+                        aryRow[i] = GetSizeInMB(aryRow[i]);
+                        break;
+                    case "Share.Type":
+                        aryRow[i] = GetShareTypeDescription(aryRow[i]);
+                        break;
+                    case "Process.GDIObjects":
+                        aryRow[i] = GetGuiObjectCount(aryRow, itemList, 0);
+                        break;
+                    case "Process.UserObjects":
+                        aryRow[i] = GetGuiObjectCount(aryRow, itemList, 1);
+                        break;
+                    case "Process.WorkingSetSize":
+                    case "Process.VirtualSize":
+                        aryRow[i] = GetSizeInKB(aryRow[i]);
+                        break;
+                    }
+                }
+            }
+
+            // GetFormatedInformationSimple needs a row; a class without instances gives its
+            // heading alone.
+            if (bIsOsOrOther) {
+                return alInfo.Count > 0 ? GetFormatedInformationSimple(title, alInfo, itemList) : GetHeadingBlock(title);
+            }
+            return GetFormatedInformationSpecial(title, alInfo, itemList);
+        }
+
+        /// <summary>
+        /// WMI has no GDI or user object counts: they are asked of the row's process (uiFlags 0
+        /// GDI objects, 1 user objects); an empty cell where that fails.
+        /// </summary>
+        string GetGuiObjectCount(string[] aryRow, string[] itemList, uint uiFlags) {
+            try {
+                int iProcessId = Convert.ToInt32(aryRow[Array.IndexOf(itemList, "ProcessID")]);
+                return GetGuiResources(System.Diagnostics.Process.GetProcessById(iProcessId).Handle, uiFlags).ToString();
+            } catch {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// A text table: a header line, a dashed line under each column, then one line a row, each
+        /// column as wide as its widest cell.
+        /// </summary>
+        public string GetFormatedInformationSpecial(string title, ArrayList alInfo, string[] itemList) {
+            StringBuilder sb = new StringBuilder();
+            if (title != "") {
+                sb.Append(GetHeadingBlock(title));
+            }
+
+            int[] aryWidth = new int[itemList.Length];
+            for (int i = 0; i < itemList.Length; i++) {
+                aryWidth[i] = itemList[i].Length;
+                foreach (string[] aryRow in alInfo) {
+                    aryWidth[i] = Math.Max(aryWidth[i], aryRow[i].Length);
+                }
+            }
+
+            StringBuilder sbDashes = new StringBuilder();
+            for (int i = 0; i < itemList.Length; i++) {
+                sb.Append(GetFormatedString(itemList[i], aryWidth[i]) + " ");
+                sbDashes.Append(GetStringWithSameCharcater("-", aryWidth[i]) + " ");
+            }
+            sb.Append("\r\n" + sbDashes.ToString() + "\r\n");
+
+            foreach (string[] aryRow in alInfo) {
+                for (int i = 0; i < itemList.Length; i++) {
+                    sb.Append(GetFormatedString(aryRow[i], aryWidth[i]) + " ");
+                }
+                sb.Append("\r\n");
+            }
+
+            return sb.ToString();
+        }
+
+        string GetHeadingBlock(string title) {
+            return GetHeadingLine(100) + "\r\n" + "----" + title + "\r\n" + GetHeadingLine(100) + "\r\n";
+        }
+
         string GetSizeInMB(string sSize) {
             // retain 0 decimal
             string sReturn = "0";

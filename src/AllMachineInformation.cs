@@ -354,11 +354,11 @@ namespace DalraVex
             if ( bIsProductInfoWW == true || bIsProductInfoOther == true )
             {
                 registryKey = Microsoft.Win32.Registry.LocalMachine;
-                // OpenSubKey returns null when the key is absent; GetSubKeyNames on the next line
-                // would then throw, and the caller's catch drops the whole first pass.
+                // OpenSubKey returns null when the key is absent: no products then, and the
+                // directory entries below are still added.
                 registrySubKey = registryKey.OpenSubKey (RegKeyUninstall,false);
          
-                string[] SubKeyNames = registrySubKey.GetSubKeyNames();
+                string[] SubKeyNames = (registrySubKey == null) ? new string[0] : registrySubKey.GetSubKeyNames();
                 
                 foreach ( string name in SubKeyNames )
                 {
@@ -403,7 +403,10 @@ namespace DalraVex
                     }
                 }
 
-                registrySubKey.Close();
+                if (registrySubKey != null)
+                {
+                    registrySubKey.Close();
+                }
                 registryKey.Close();
             }
 

@@ -169,9 +169,8 @@ namespace DalraVex
                 for (int i = 0; i < entriesread; i++)
                 {
                     lmUsers[i] = (LOCALGROUP_MEMBERS_INFO_2)System.Runtime.InteropServices.Marshal.PtrToStructure(iter, typeof(LOCALGROUP_MEMBERS_INFO_2));
-                    // Advances by the struct size; the cast to int truncates pointers in a 64-bit
-                    // process.
-                    iter = (IntPtr)((int)iter + System.Runtime.InteropServices.Marshal.SizeOf(typeof(LOCALGROUP_MEMBERS_INFO_2)));
+                    // Advances by the struct size, keeping the whole pointer in a 64-bit process.
+                    iter = new IntPtr(iter.ToInt64() + System.Runtime.InteropServices.Marshal.SizeOf(typeof(LOCALGROUP_MEMBERS_INFO_2)));
                     localUsers.Add(lmUsers[i].lgrmi2_domainandname + "," +  lmUsers[i].lgrmi2_sidusage);
                 }
                 // The buffer is freed only when entries were read.
@@ -264,7 +263,7 @@ namespace DalraVex
             {
                 group_info = (LOCALGROUP_USERS_INFO_0) Marshal.PtrToStructure(iter, typeof(LOCALGROUP_USERS_INFO_0));
                 arrGroups.Add (group_info.name);
-                iter = (IntPtr)((int)iter + Marshal.SizeOf(typeof(LOCALGROUP_USERS_INFO_0)));
+                iter = new IntPtr(iter.ToInt64() + Marshal.SizeOf(typeof(LOCALGROUP_USERS_INFO_0)));
             }
 
             return arrGroups;

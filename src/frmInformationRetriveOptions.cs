@@ -658,9 +658,9 @@ namespace DalraVex
 		/// </summary>
 		public void SetOptions(GlobalClass.RetrieveOptions rtOptions)
 		{
-			// Only rbLocal is set. Setting it to false does not check rbRemote, so in that case
-			// neither radio button may be checked, and rbRemote_CheckedChanged does not run.
+			// Both are set: unchecking rbLocal alone checks neither.
 			rbLocal.Checked = rtOptions.bIsLocalMachine;
+			rbRemote.Checked = !rtOptions.bIsLocalMachine;
 			txtMachine.Text = rtOptions.strMachineName;
 
 			txtUserDomain.Text  = rtOptions.strDomain;

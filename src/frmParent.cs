@@ -435,7 +435,6 @@ namespace DalraVex
             // 
             // menuItem7
             // 
-            this.menuItem7.Enabled = false;
             this.menuItem7.Index = 2;
             this.menuItem7.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.miGenerateReport});
@@ -1046,7 +1045,7 @@ namespace DalraVex
             this.columnHeader5,
             this.columnHeader6,
             this.columnHeader8});
-            this.lvProductOther.ContextMenu = this.cmDirAnalysis_WW;
+            this.lvProductOther.ContextMenu = this.cmDirAnalysis_Other;
             this.lvProductOther.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lvProductOther.FullRowSelect = true;
             this.lvProductOther.GridLines = true;
@@ -2173,9 +2172,7 @@ namespace DalraVex
                     }
                     else
                     {
-                        // When an existing object is updated, the height passed is "", so its
-                        // stored MultilineHeight is cleared on reload.
-                        UpdateQuestionersObject(objNew, type, sQuestion, "", lb, txt, pcture);
+                        UpdateQuestionersObject(objNew, type, sQuestion, sHeight, lb, txt, pcture);
                     }
                     m_LastQuestionTopPos = m_LastQuestionTopPos + txt.Height;
                     break;
@@ -2437,15 +2434,13 @@ namespace DalraVex
                 objOptions.Close();
                 objOptions.Dispose();
 
+                // RetrieveInformation calls m_fWait.UpdateOperation at once, so the dialog is
+                // created before the worker starts.
+                m_fWait = new frmWait();
                 System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(RetrieveInformation));
                 thread.Priority = System.Threading.ThreadPriority.BelowNormal;
                 thread.Start();
-                // Same ordering as the save path. RetrieveInformation calls
-                // m_fWait.UpdateOperation at once, so it relies on this sleep being long enough
-                // for m_fWait to be set below.
-                System.Threading.Thread.Sleep(100);
 
-                m_fWait = new frmWait();
                 m_fWait.ShowDialog();
             }
             else
@@ -2781,9 +2776,8 @@ namespace DalraVex
                 AllMachineInformation objMac = (AllMachineInformation)treeView1.SelectedNode.Tag;
                 foreach (ListViewItem item in lvRegitry.SelectedItems)
                 {
-                    // Removal here passes the key name text, not the RegitryValues object kept in
-                    // the Tag.
-                    objMac.m_objRegInfo.m_RegitryInformation.Remove(item.Text);
+                    // The list holds the RegitryValues kept in the Tag.
+                    objMac.m_objRegInfo.m_RegitryInformation.Remove(item.Tag);
                     item.Remove();
                 }
                 this.MarkFileIsChanged();
@@ -2866,10 +2860,16 @@ namespace DalraVex
             XmlDocument RootDoc = new XmlDocument();
             // No resolver, so external DTDs and entities are not fetched while the file loads.
             RootDoc.XmlResolver = null;
-            RootDoc.Load(fileName);
+            // Malformed XML, as missing or non-ROOT top elements, causes a false return.
+            try
+            {
+                RootDoc.Load(fileName);
+            }
+            catch (XmlException)
+            {
+                return false;
+            }
 
-            // Missing or non-ROOT top elements cause a false return. Malformed XML throws from
-            // Load instead, without returning false.
             if (RootDoc.ChildNodes.Count == 0)
             {
                 return false;

@@ -1669,6 +1669,8 @@ namespace DalraVex
         /// </summary>
         private void LoadInformation()
         {
+            // Invokes go through the form, whose window always exists: Mono runs an Invoke on a
+            // control without a window (txtUsage before its tab is shown) on the calling thread.
             //Load actual file
             if (LoadFileFromXML(m_FileName) == false)
             {
@@ -1677,14 +1679,14 @@ namespace DalraVex
                 // On a failed load, m_Mode is cleared before the wait dialog is closed.
                 // menuitem_FileOpen_Click reads m_Mode == "" after ShowDialog returns to detect
                 // the failure and start a new file.
-                this.txtUsage.Invoke(new Del_ThreadStopped(ThreadStopped));
+                this.Invoke(new Del_ThreadStopped(ThreadStopped));
                 return;
             }
 
             // Set before the UI-thread display is invoked so the wait loop below cannot see a
             // stale false and close the wait dialog too early.
             m_ShowAllNodesInProgress = true;
-            this.txtUsage.Invoke(new Del_DisplayInformationAfterLoadFile(DisplayInformationAfterLoadFile));
+            this.Invoke(new Del_DisplayInformationAfterLoadFile(DisplayInformationAfterLoadFile));
 
             // Busy-waits on this worker thread until the UI-thread display clears
             // m_ShowAllNodesInProgress. Invoke is synchronous, so the flag is normally already
@@ -1694,7 +1696,7 @@ namespace DalraVex
             {
                 System.Threading.Thread.Sleep(100);
             }
-            this.txtUsage.Invoke(new Del_ThreadStopped(ThreadStopped));
+            this.Invoke(new Del_ThreadStopped(ThreadStopped));
         }
 
         private void DisplayInformationAfterLoadFile()
@@ -2485,8 +2487,8 @@ namespace DalraVex
             selectedNode.RetrieveInformation(this.m_retrieveOptions, ref m_fWait);
             m_fWait.UpdateOperation("Displaying Information");
 
-            txtUsage.Invoke(new Del_ShowSelectedNodeInformation(ShowSelectedNodeInformation));
-            txtUsage.Invoke(new Del_ThreadStopped(ThreadStopped));
+            this.Invoke(new Del_ShowSelectedNodeInformation(ShowSelectedNodeInformation));
+            this.Invoke(new Del_ThreadStopped(ThreadStopped));
         }
 
         private void SysInfoDisplayAllRegitryInformation(ref RegitryInformation regInfo)

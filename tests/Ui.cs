@@ -183,8 +183,9 @@ namespace DalraVex.Tests
         public static IDisposable BesideExe(string name, string content)
         {
             string strPath = Path.Combine(Application.StartupPath, name);
+            bool bWasThere = System.IO.File.Exists(strPath);
             System.IO.File.WriteAllText(strPath, content);
-            return new Deleter(strPath);
+            return new Deleter(bWasThere ? null : strPath);
         }
 
         private sealed class Deleter : IDisposable
@@ -198,7 +199,10 @@ namespace DalraVex.Tests
 
             public void Dispose()
             {
-                System.IO.File.Delete(m_Path);
+                if (m_Path != null)
+                {
+                    System.IO.File.Delete(m_Path);
+                }
             }
         }
 

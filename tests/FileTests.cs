@@ -128,9 +128,12 @@ namespace DalraVex.Tests
             {
                 form.txtSRNo.Text = "keep?";
                 Ui.Set(form, "m_SaveRequired", false);
-                Ui.Run(() => Menu(form, "menuitem_FileOpen_Click"),
-                    Ui.File(strFile),
-                    Ui.Message("Error opening the file", "OK"));
+                using (Ui.DefaultQuestionnaire())
+                {
+                    Ui.Run(() => Menu(form, "menuitem_FileOpen_Click"),
+                        Ui.File(strFile),
+                        Ui.Message("Error opening the file", "OK"));
+                }
 
                 Assert.Equal("", form.txtSRNo.Text);
                 Assert.Equal("NEW", form.m_Mode);

@@ -41,19 +41,25 @@ namespace DalraVex.Tests
                     return;
                 }
                 current = top;
-                try
+                Action<Form> answer = iNext < answers.Length ? answers[iNext++] : null;
+                // Answered after this tick: an answer may open a dialog of its own, which the
+                // next ticks answer.
+                top.BeginInvoke(new MethodInvoker(delegate
                 {
-                    if (iNext >= answers.Length)
+                    try
                     {
-                        throw new Exception("Unexpected dialog: " + top.Text + " " + MessageText(top));
+                        if (answer == null)
+                        {
+                            throw new Exception("Unexpected dialog: " + top.Text + " " + MessageText(top));
+                        }
+                        answer(top);
                     }
-                    answers[iNext++](top);
-                }
-                catch (Exception ex)
-                {
-                    failure = failure ?? ex;
-                    top.Close();
-                }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                        top.Close();
+                    }
+                }));
             };
             timer.Start();
             try
@@ -156,10 +162,16 @@ namespace DalraVex.Tests
             }
         }
 
+        /// <summary>The shipped Default.WWQUE beside the exe, for a job that starts a new file.</summary>
+        public static IDisposable DefaultQuestionnaire()
+        {
+            return BesideExe("Default.WWQUE", System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Default.WWQUE")));
+        }
+
         /// <summary>The main window as the program starts it: shown, with a new file.</summary>
         public static frmParent StartProgram()
         {
-            using (BesideExe("Default.WWQUE", System.IO.File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Default.WWQUE"))))
+            using (DefaultQuestionnaire())
             {
                 frmParent form = new frmParent();
                 form.Show();

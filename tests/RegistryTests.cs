@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace DalraVex.Tests
+{
+    public class RegistryTests
+    {
+        [Fact]
+        public void KeyAddedByPathShowsItsValuesAndADeletedKeyIsGoneFromTheFile()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DalraVexTest\\Engine"))
+            {
+                key.SetValue("Port", "8080");
+            }
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DalraVexTest\\Viewer"))
+            {
+                key.SetValue("Theme", "Dark");
+            }
+            string strFile = Path.Combine(Ui.NewFolder(), "Reg.XML");
+            frmParent form = Ui.StartProgram();
+            try
+            {
+                ((TabControl)Ui.Get(form, "tabControl1")).SelectedIndex = 1;
+                ((TabControl)Ui.Get(form, "tabControlSysInfo")).SelectedTab = (TabPage)Ui.Get(form, "tabPage5");
+                Application.DoEvents();
+
+                Ui.Run(() => Ui.Call(form, "buttRegitryAdd_Click", null, EventArgs.Empty), delegate(Form dialog)
+                {
+                    ((TextBox)Ui.Get(dialog, "txtValue")).Text = "HKEY_LOCAL_MACHINE\\SOFTWARE\\DalraVexTest";
+                    Ui.Click("OK")(dialog);
+                });
+                ListView lvKeys = (ListView)Ui.Get(form, "lvRegitry");
+                Assert.Equal(2, lvKeys.Items.Count);
+                lvKeys.Items[0].Selected = true;
+                ListView lvValues = (ListView)Ui.Get(form, "lvRegitryValues");
+                Assert.Equal("Port", lvValues.Items[0].Text);
+                Assert.Equal("8080", lvValues.Items[0].SubItems[1].Text);
+
+                string strDeleted = lvKeys.Items[0].Text;
+                Ui.Run(() => Ui.Call(form, "buttRegitryDelete_Click", null, EventArgs.Empty), Ui.Message("delete selected items", "Yes"));
+                Assert.Single(lvKeys.Items);
+
+                // Selected again, the machine shows the key no more, nor does the saved file.
+                Ui.Call(form, "ShowSelectedNodeInformation");
+                Assert.Single(lvKeys.Items);
+                Ui.Run(() => Ui.Call(form, "menuitem_FileSave_Click", null, EventArgs.Empty), Ui.File(strFile));
+                string strSaved = File.ReadAllText(strFile);
+                Assert.DoesNotContain(strDeleted, strSaved);
+                Assert.Contains(lvKeys.Items[0].Text, strSaved);
+            }
+            finally
+            {
+                Ui.Close(form);
+                Registry.LocalMachine.DeleteSubKeyTree("SOFTWARE\\DalraVexTest");
+            }
+        }
+    }
+}

@@ -15,10 +15,9 @@ namespace DalraVex.Tests
             {
                 TreeView tree = (TreeView)Ui.Get(form, "treeView1");
                 Assert.Single(tree.Nodes[0].Nodes);
-                string strNode = tree.Nodes[0].Nodes[0].Text;
-                Assert.StartsWith("Machine:" + Environment.MachineName + " (", strNode);
-                // The OS part comes from the WMI stand-in's Win32_OperatingSystem Name.
-                Assert.True(strNode.Length > ("Machine:" + Environment.MachineName + " ()").Length);
+                // The OS part is Win32_OperatingSystem's Name, from /etc/os-release here.
+                string strOS = System.IO.File.ReadAllLines("/etc/os-release").First(line => line.StartsWith("PRETTY_NAME=")).Substring(12).Trim('"');
+                Assert.Equal("Machine:" + Environment.MachineName + " (" + strOS + ")", tree.Nodes[0].Nodes[0].Text);
 
                 Assert.Equal(4, form.m_QuestionsCollection.Count);
                 Questioners objMultiline = (Questioners)form.m_QuestionsCollection[2];

@@ -192,6 +192,15 @@ namespace System.Management
             Set(instance, "WorkingSetSize", delegate { return process.WorkingSet64; });
             Set(instance, "VirtualSize", delegate { return process.VirtualMemorySize64; });
             Set(instance, "ThreadCount", delegate { return process.Threads.Count; });
+            // Open handles are the process's open files here.
+            Set(instance, "HandleCount", delegate { return Directory.GetFileSystemEntries("/proc/" + process.Id + "/fd").Length; });
+            Set(instance, "PageFaults", delegate
+            {
+                // /proc/PID/stat after "(name)": state ppid pgrp session tty tpgid flags minflt cminflt majflt
+                string strStat = File.ReadAllText("/proc/" + process.Id + "/stat");
+                string[] fields = strStat.Substring(strStat.LastIndexOf(')') + 2).Split(' ');
+                return Convert.ToInt64(fields[7]) + Convert.ToInt64(fields[9]);
+            });
             // WMI gives processor times in 100 ns units, as TimeSpan ticks are.
             Set(instance, "KernelModeTime", delegate { return process.PrivilegedProcessorTime.Ticks; });
             Set(instance, "UserModeTime", delegate { return process.UserProcessorTime.Ticks; });

@@ -211,9 +211,7 @@ namespace DalraVex {
 
         public string GetFormatedInformationSimple(string title, ArrayList alInfo, string[] itemList) {
             StringBuilder sb = new StringBuilder();
-            sb.Append(GetHeadingLine(100) + "\r\n");
-            sb.Append("----" + title + "\r\n");
-            sb.Append(GetHeadingLine(100) + "\r\n");
+            sb.Append(GetHeadingBlock(title));
 
             // Assumes at least one row and at least as many values as itemList has; only the first
             // row is printed, and an empty list throws.

@@ -49,7 +49,7 @@ namespace DalraVex.Tests
             Ui.Set(form, "m_objDirAnalysis", objAnalysis);
             try
             {
-                Ui.Run(() => Ui.Call(form, "miDirectoryAnalysis_Click", null, EventArgs.Empty),
+                Ui.Run(() => Ui.Raise(form, "miDirectoryAnalysis_Click"),
                     Ui.Click("Start Analysis"),
                     delegate(Form analysis)
                     {
@@ -104,19 +104,19 @@ namespace DalraVex.Tests
             Product objFirst = ((DirectoryAnalysisBucket)objAnalysis.m_arrDirAnalysisBuck[0]).m_Product;
 
             lvBucket.Items[0].Selected = true;
-            Ui.Run(() => Ui.Call(bucket, "listView1_DoubleClick", null, EventArgs.Empty), delegate(Form files)
+            Ui.Run(() => Ui.Raise(bucket, "listView1_DoubleClick"), delegate(Form files)
             {
                 Assert.True(((TextBox)Ui.Get(files, "txtName")).ReadOnly);
                 Assert.Equal(4, ((ListView)Ui.Get(files, "lvFiles")).Items.Count);
                 Ui.Click("OK")(files);
             });
 
-            Ui.Call(bucket, "buttRemove_Click", null, EventArgs.Empty);
+            Ui.Raise(bucket, "buttRemove_Click");
             Assert.Single(objAnalysis.m_arrDirAnalysisBuck);
             Assert.False(objFirst.m_AddedToDirAnalysisBucket);
             Assert.False(((Button)Ui.Get(bucket, "buttStartAnalysis")).Enabled);
 
-            Ui.Call(bucket, "btnRemoveAll_Click", null, EventArgs.Empty);
+            Ui.Raise(bucket, "btnRemoveAll_Click");
             Assert.Empty(objAnalysis.m_arrDirAnalysisBuck);
             bucket.Dispose();
 
@@ -125,7 +125,7 @@ namespace DalraVex.Tests
             analysis.StartAnalysis(ref objAnalysis, true, false);
             Ui.Set(analysis, "m_SelectedListView", List(objAnalysis, 1));
             string strExport = Path.Combine(Ui.NewFolder(), "Results.txt");
-            Ui.Run(() => Ui.Call(analysis, "miExportList_Click", null, EventArgs.Empty), Ui.File(strExport));
+            Ui.Run(() => Ui.Raise(analysis, "miExportList_Click"), Ui.File(strExport));
             string[] lines = File.ReadAllLines(strExport);
             Assert.Equal(4, lines.Length);
             Assert.Contains(",,,", lines);

@@ -8,11 +8,6 @@ namespace DalraVex.Tests
 {
     public class FileTests
     {
-        private static void Menu(frmParent form, string handler)
-        {
-            Ui.Call(form, handler, null, EventArgs.Empty);
-        }
-
         private static AllMachineInformation FirstMachine(frmParent form)
         {
             return (AllMachineInformation)form.m_AllMachineInfoCollection[0];
@@ -39,7 +34,7 @@ namespace DalraVex.Tests
                 objReg.AddRegitryValueManually("Path%C:\\Galleto");
                 FirstMachine(form).m_objRegInfo.AddregitryManually(objReg);
 
-                Ui.Run(() => Menu(form, "menuitem_FileSave_Click"), Ui.File(strFile));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileSave_Click"), Ui.File(strFile));
                 Assert.Equal(" - (" + strFile + ")", form.Text.Substring(form.Text.IndexOf(" - (")));
             }
             finally
@@ -57,7 +52,7 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
-                Ui.Run(() => Menu(form, "menuitem_FileOpen_Click"), Ui.File(strFile));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileOpen_Click"), Ui.File(strFile));
 
                 Assert.Equal("1234", form.txtSRNo.Text);
                 Assert.Equal("Summary of 1234", form.txtSRDetails.Text);
@@ -83,7 +78,7 @@ namespace DalraVex.Tests
                 Assert.Single(((ListView)Ui.Get(form, "lvProductWW")).Items);
 
                 // A re-save keeps the old file as .Bak, and the multiline box keeps its height.
-                Menu(form, "menuitem_FileSave_Click");
+                Ui.Raise(form, "menuitem_FileSave_Click");
                 Assert.True(File.Exists(strFile + ".Bak"));
                 XmlDocument doc = new XmlDocument();
                 doc.Load(strFile);
@@ -103,7 +98,7 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
-                Ui.Run(() => Menu(form, "menuitem_FileImport_Click"), Ui.File(strFile));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileImport_Click"), Ui.File(strFile));
 
                 Assert.Equal(2, form.m_AllMachineInfoCollection.Count);
                 Assert.Equal(2, ((TreeView)Ui.Get(form, "treeView1")).Nodes[0].Nodes.Count);
@@ -130,7 +125,7 @@ namespace DalraVex.Tests
                 Ui.Set(form, "m_SaveRequired", false);
                 using (Ui.DefaultQuestionnaire())
                 {
-                    Ui.Run(() => Menu(form, "menuitem_FileOpen_Click"),
+                    Ui.Run(() => Ui.Raise(form, "menuitem_FileOpen_Click"),
                         Ui.File(strFile),
                         Ui.Message("Error opening the file", "OK"));
                 }
@@ -152,12 +147,12 @@ namespace DalraVex.Tests
             try
             {
                 form.txtSRNo.Text = "5";
-                Ui.Run(() => Menu(form, "menuitem_FileExit_Click"), Ui.Message("Changes will be lost", "No"));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileExit_Click"), Ui.Message("Changes will be lost", "No"));
                 Assert.False(form.IsDisposed);
                 Assert.True(form.Visible);
 
                 // A new file asks too.
-                Ui.Run(() => Menu(form, "menuitem_FileNew_Click"), Ui.Message("Changes will be lost", "Yes"));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileNew_Click"), Ui.Message("Changes will be lost", "Yes"));
                 Assert.Equal("", form.txtSRNo.Text);
             }
             finally

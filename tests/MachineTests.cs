@@ -13,7 +13,7 @@ namespace DalraVex.Tests
             try
             {
                 TreeView tree = (TreeView)Ui.Get(form, "treeView1");
-                Ui.Call(form, "butSysInfoMachineAdd_Click", null, EventArgs.Empty);
+                Ui.Raise(form, "butSysInfoMachineAdd_Click");
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);
                 Assert.Equal(2, form.m_AllMachineInfoCollection.Count);
                 Assert.Same(tree.Nodes[0].Nodes[1], tree.SelectedNode);
@@ -24,7 +24,7 @@ namespace DalraVex.Tests
                 Assert.Equal("Machine:HISTORIAN", ((AllMachineInformation)form.m_AllMachineInfoCollection[1]).m_MachineName);
 
                 object objRemoved = tree.SelectedNode.Tag;
-                Ui.Run(() => Ui.Call(form, "butSysInfoMachineRemove_Click", null, EventArgs.Empty),
+                Ui.Run(() => Ui.Raise(form, "butSysInfoMachineRemove_Click"),
                     Ui.Message("delete this machine", "Yes"));
                 Assert.Single(tree.Nodes[0].Nodes);
                 Assert.DoesNotContain(objRemoved, form.m_AllMachineInfoCollection.ToArray());
@@ -49,7 +49,7 @@ namespace DalraVex.Tests
                 txtSysInfo.Text = "edited system text";
                 txtLogger.Text = "edited logger text";
 
-                Ui.Call(form, "butSysInfoMachineAdd_Click", null, EventArgs.Empty);
+                Ui.Raise(form, "butSysInfoMachineAdd_Click");
                 Assert.Equal("", txtSysInfo.Text);
                 tree.SelectedNode = first;
 

@@ -69,7 +69,7 @@ namespace DalraVex.Tests
 
                 ListView lvWW = (ListView)Ui.Get(form, "lvProductWW");
                 lvWW.Items[0].Selected = true;
-                Ui.Run(() => Ui.Call(form, "buttProductWWDelete_Click", null, EventArgs.Empty), Ui.Message("delete selected items", "Yes"));
+                Ui.Run(() => Ui.Raise(form, "buttProductWWDelete_Click"), Ui.Message("delete selected items", "Yes"));
                 Assert.Empty(lvWW.Items);
                 Assert.DoesNotContain(objProd, Machine(form).m_arrProducts.ToArray());
             }
@@ -205,17 +205,17 @@ namespace DalraVex.Tests
             {
                 Product objHere = new Product("Galleto A", "1", "/opt/a", 1, false);
                 Machine(form).m_arrProducts.Add(objHere);
-                Ui.Call(form, "butSysInfoMachineAdd_Click", null, EventArgs.Empty);
+                Ui.Raise(form, "butSysInfoMachineAdd_Click");
                 Product objThere = new Product("Galleto A", "1", "/other/place", 1, false);
                 Machine(form).m_arrProducts.Add(new Product("Galleto B", "1", "/opt/b", 1, false));
                 Machine(form).m_arrProducts.Add(objThere);
-                Ui.Call(form, "butSysInfoMachineAdd_Click", null, EventArgs.Empty);
+                Ui.Raise(form, "butSysInfoMachineAdd_Click");
                 Machine(form).m_arrProducts.Add(new Product("Galleto A", "2", "/opt/a2", 1, false));
 
                 TreeView tree = (TreeView)Ui.Get(form, "treeView1");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 ((ListView)Ui.Get(form, "lvProductWW")).Items[0].Selected = true;
-                Ui.Call(form, "miDirAnalysis_WW_AddFromAll_Click", null, EventArgs.Empty);
+                Ui.Raise(form, "miDirAnalysis_WW_AddFromAll_Click");
 
                 DirectoryAnalysis objBucket = (DirectoryAnalysis)Ui.Get(form, "m_objDirAnalysis");
                 Assert.Equal(new Product[] { objHere, objThere }, objBucket.m_arrDirAnalysisBuck.Cast<DirectoryAnalysisBucket>().Select(b => b.m_Product));

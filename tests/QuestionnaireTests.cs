@@ -27,7 +27,7 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
-                Ui.Run(() => Ui.Call(form, "miQuestiones_Add_Click", null, EventArgs.Empty),
+                Ui.Run(() => Ui.Raise(form, "miQuestiones_Add_Click"),
                     AskQuestion("MULTILINETEXTBOX", "Steps to reproduce?", "3"));
 
                 Questioners objQue = (Questioners)form.m_QuestionsCollection[4];
@@ -39,7 +39,7 @@ namespace DalraVex.Tests
                 Assert.Contains(txtAnswer, ((TabPage)Ui.Get(form, "tabPageQuetioners")).Controls.Cast<Control>());
 
                 txtAnswer.Text = "Open a file";
-                Ui.Run(() => Ui.Call(form, "menuitem_FileSave_Click", null, EventArgs.Empty), Ui.File(strFile));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileSave_Click"), Ui.File(strFile));
                 XmlDocument doc = new XmlDocument();
                 doc.Load(strFile);
                 XmlNode question = doc.GetElementsByTagName("Question")[4];
@@ -58,7 +58,7 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
-                Ui.Run(() => Ui.Call(form, "miQuestiones_Add_Click", null, EventArgs.Empty),
+                Ui.Run(() => Ui.Raise(form, "miQuestiones_Add_Click"),
                     AskQuestion("TEXTBOX", "  ", ""),
                     Ui.Message("Please enter the question", "OK"),
                     Ui.Click("Cancel"));
@@ -97,11 +97,11 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
-                Ui.Run(() => Ui.Call(form, "miQuestiones_AddFromFile_Click", null, EventArgs.Empty), Ui.File(strIn));
+                Ui.Run(() => Ui.Raise(form, "miQuestiones_AddFromFile_Click"), Ui.File(strIn));
                 Assert.Equal(6, form.m_QuestionsCollection.Count);
                 Assert.IsType<CheckBox>(((Questioners)form.m_QuestionsCollection[4]).m_ControlSecondary);
 
-                Ui.Run(() => Ui.Call(form, "miQuestiones_ExportAll_Click", null, EventArgs.Empty), Ui.File(strOut));
+                Ui.Run(() => Ui.Raise(form, "miQuestiones_ExportAll_Click"), Ui.File(strOut));
                 string[] lines = File.ReadAllLines(strOut);
                 Assert.Equal("LABEL#Problem description", lines[0]);
                 Assert.Equal("MULTILINETEXTBOX#What happens, and what did you expect?#4", lines[2]);
@@ -144,7 +144,7 @@ namespace DalraVex.Tests
                 Assert.Equal(3, admin.m_QuestionsCollection.Count);
                 Assert.DoesNotContain(objFirst.m_ControlPrimary, ((TabPage)Ui.Get(admin, "tabPageQuetioners")).Controls.Cast<Control>());
 
-                Ui.Run(() => Ui.Call(admin, "miQuestiones_Clear_Click", null, EventArgs.Empty),
+                Ui.Run(() => Ui.Raise(admin, "miQuestiones_Clear_Click"),
                     Ui.Message("delete all questions", "Yes"));
                 Assert.Empty(admin.m_QuestionsCollection);
             }

@@ -28,7 +28,7 @@ namespace DalraVex.Tests
                 ((TabControl)Ui.Get(form, "tabControlSysInfo")).SelectedTab = (TabPage)Ui.Get(form, "tabPage5");
                 Application.DoEvents();
 
-                Ui.Run(() => Ui.Call(form, "buttRegitryAdd_Click", null, EventArgs.Empty), delegate(Form dialog)
+                Ui.Run(() => Ui.Raise(form, "buttRegitryAdd_Click"), delegate(Form dialog)
                 {
                     ((TextBox)Ui.Get(dialog, "txtValue")).Text = "HKEY_LOCAL_MACHINE\\SOFTWARE\\DalraVexTest";
                     Ui.Click("OK")(dialog);
@@ -41,13 +41,13 @@ namespace DalraVex.Tests
                 Assert.Equal("8080", lvValues.Items[0].SubItems[1].Text);
 
                 string strDeleted = lvKeys.Items[0].Text;
-                Ui.Run(() => Ui.Call(form, "buttRegitryDelete_Click", null, EventArgs.Empty), Ui.Message("delete selected items", "Yes"));
+                Ui.Run(() => Ui.Raise(form, "buttRegitryDelete_Click"), Ui.Message("delete selected items", "Yes"));
                 Assert.Single(lvKeys.Items);
 
                 // Selected again, the machine shows the key no more, nor does the saved file.
                 Ui.Call(form, "ShowSelectedNodeInformation");
                 Assert.Single(lvKeys.Items);
-                Ui.Run(() => Ui.Call(form, "menuitem_FileSave_Click", null, EventArgs.Empty), Ui.File(strFile));
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileSave_Click"), Ui.File(strFile));
                 string strSaved = File.ReadAllText(strFile);
                 Assert.DoesNotContain(strDeleted, strSaved);
                 Assert.Contains(lvKeys.Items[0].Text, strSaved);

@@ -24,7 +24,7 @@ namespace DalraVex.Tests
                 objProd.AddFileManually("/view.exe", "10.0.0.1", "12/1/2026 10:00:00 AM", "2048", "10.0", "Galleto");
                 objMachine.m_arrProducts.Add(objProd);
 
-                Ui.Run(() => Ui.Call(form, "miGenerateReport_Click", null, EventArgs.Empty),
+                Ui.Run(() => Ui.Raise(form, "miGenerateReport_Click"),
                     Ui.File(strReport),
                     Ui.Message("Do you want to open this report file?", "No"));
 
@@ -49,7 +49,7 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
-                Ui.Run(() => Ui.Call(form, "miHelp_About_Click", null, EventArgs.Empty), Ui.Click("OK"));
+                Ui.Run(() => Ui.Raise(form, "miHelp_About_Click"), Ui.Click("OK"));
             }
             finally
             {

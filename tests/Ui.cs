@@ -162,6 +162,12 @@ namespace DalraVex.Tests
             }
         }
 
+        /// <summary>Runs an event handler of a form (a menu item, a button) as its click does.</summary>
+        public static void Raise(object target, string handler)
+        {
+            Call(target, handler, null, EventArgs.Empty);
+        }
+
         /// <summary>The shipped Default.WWQUE beside the exe, for a job that starts a new file.</summary>
         public static IDisposable DefaultQuestionnaire()
         {

@@ -1388,6 +1388,7 @@ namespace DalraVex
             // frmParent
             // 
             this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+            this.AutoScale = false;
             this.ClientSize = new System.Drawing.Size(991, 747);
             this.Controls.Add(this.tabControl1);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,6 +13,20 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
+                // Every button of the tab and of its sub-tabs lies inside its page, where a click reaches it.
+                TabControl tabs = (TabControl)Ui.Get(form, "tabControlSysInfo");
+                ((TabControl)Ui.Get(form, "tabControl1")).SelectedIndex = 1;
+                Assert.True(tabs.Right <= tabs.Parent.Width, "tabControlSysInfo right " + tabs.Right + " > " + tabs.Parent.Width);
+                foreach (Control page in new[] { tabs.Parent }.Concat(tabs.TabPages.Cast<Control>()))
+                {
+                    tabs.SelectedTab = page.Parent == tabs ? (TabPage)page : tabs.SelectedTab;
+                    Application.DoEvents();
+                    foreach (Button button in page.Controls.OfType<Button>())
+                    {
+                        Assert.True(button.Right <= page.Width, button.Name + " right " + button.Right + " > " + page.Width);
+                    }
+                }
+
                 TreeView tree = (TreeView)Ui.Get(form, "treeView1");
                 Ui.Raise(form, "butSysInfoMachineAdd_Click");
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);

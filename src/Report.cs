@@ -306,12 +306,12 @@ namespace DalraVex
 				strBldHTMLPage.Append("    </tr>\r\n");
 				
 				// Each entry is expected in the form "name%value". For example, "Path%C:\App"
-				// gives the key "Path" and the value "C:\App". Any text after a second '%' is not
-				// shown.
+				// gives the key "Path" and the value "C:\App". Only the first '%' splits, so the
+				// value may hold '%' itself.
 				for(int i=0; i<objRegKeys.m_Values.Count ; i++)
 				{
 					char[] splitChar = {'%'};
-					string[] newValues = ((string)objRegKeys.m_Values[i]).Split(splitChar);
+					string[] newValues = ((string)objRegKeys.m_Values[i]).Split(splitChar, 2);
 
 					if(newValues.Length > 0)
 					{

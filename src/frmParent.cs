@@ -1945,9 +1945,10 @@ namespace DalraVex
             lvRegitryValues.Items.Clear();
             foreach (string val in objRegVal.m_Values)
             {
-                // Registry values are stored as "name%data", as written when retrieved. An entry
-                // without '%' shows with an empty data column.
-                string[] arrDetails = val.Split(new char[] { '%' });
+                // Registry values are stored as "name%data", as written when retrieved: split at
+                // the first '%' only, the data may hold more. An entry without '%' shows with an
+                // empty data column.
+                string[] arrDetails = val.Split(new char[] { '%' }, 2);
                 if (arrDetails.Length <= 0)
                 {
                     continue;
@@ -2383,6 +2384,7 @@ namespace DalraVex
                 }
 
                 this.m_QuestionsCollection.Clear();
+                m_LastQuestionTopPos = txtSRDetails.Top + txtSRDetails.Height;
                 MarkFileIsChanged();
             }
         }
@@ -2635,8 +2637,9 @@ namespace DalraVex
                 Savedlg.Dispose();
 
                 Cursor.Current = Cursors.WaitCursor;
-                // Tree edits are copied into the machine objects first so the report shows the
-                // current names.
+                // Tree edits and typed answers are copied into the objects first so the report
+                // shows the current names and answers.
+                this.SaveQuetioners();
                 this.SaveMachineNames();
                 Report objReport = new Report();
                 objReport.GenerateReport(sFileName, ref m_AllMachineInfoCollection, ref m_QuestionsCollection, txtSRNo.Text, txtSRDetails.Text, txtNotes.Text);
@@ -3289,6 +3292,8 @@ namespace DalraVex
 
         private void miDirectoryAnalysis_Click(object sender, System.EventArgs e)
         {
+            // The bucket and the analysis show the machines' current names, as the report does.
+            this.SaveMachineNames();
             frmFileAnalysisBucket frm = new frmFileAnalysisBucket();
             frm.ShowBucket(ref m_objDirAnalysis);
             frm.ShowDialog();
@@ -3595,11 +3600,14 @@ namespace DalraVex
             {
                 // Import appends: the loaded questions and machines are added to the existing
                 // collections, the tree and question controls are rebuilt from them, and the
-                // return value is ignored.
+                // return value is ignored. Unsaved answers and names are kept in the objects first.
+                SaveQuetioners();
+                SaveMachineNames();
                 LoadFileFromXML(Opendlg.FileName);
                 this.m_SaveRequired = true;
                 ClearAllQuestionControls();
                 treeView1.Nodes[0].Nodes.Clear();
+                m_LastQuestionTopPos = txtSRDetails.Top + txtSRDetails.Height;
 
                 this.DisplayInformationAfterLoadFile();
             }

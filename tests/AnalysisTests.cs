@@ -9,13 +9,13 @@ namespace DalraVex.Tests
 {
     public class AnalysisTests
     {
-        /// <summary>Two machines: same.dll alike, version.dll differs, time.dll differs in time only, only1.dll only on the first.</summary>
-        private static DirectoryAnalysis TwoMachines()
+        /// <summary>Two machines (new ones, or those given): same.dll alike, version.dll differs, time.dll differs in time only, only1.dll only on the first.</summary>
+        private static DirectoryAnalysis TwoMachines(params AllMachineInformation[] machines)
         {
             DirectoryAnalysis objAnalysis = new DirectoryAnalysis();
             for (int i = 1; i <= 2; i++)
             {
-                AllMachineInformation objMachine = new AllMachineInformation();
+                AllMachineInformation objMachine = machines.Length > 0 ? machines[i - 1] : new AllMachineInformation();
                 objMachine.m_MachineName = "Machine:M" + i;
                 Product objProd = new Product("Galleto A", "1", "/opt/a", 1, false);
                 objProd.AddFileManually("/same.dll", "1.0.0.0", "12/1/2026 10:00:00 AM", "100", "1.0", "Galleto");
@@ -45,14 +45,25 @@ namespace DalraVex.Tests
         public void AnalysisFromTheBucketMarksMissingAndDifferingFiles()
         {
             frmParent form = Ui.StartProgram();
-            DirectoryAnalysis objAnalysis = TwoMachines();
+            Ui.Raise(form, "butSysInfoMachineAdd_Click");
+            DirectoryAnalysis objAnalysis = TwoMachines((AllMachineInformation)form.m_AllMachineInfoCollection[0], (AllMachineInformation)form.m_AllMachineInfoCollection[1]);
             Ui.Set(form, "m_objDirAnalysis", objAnalysis);
+            // Machine nodes renamed in place: the bucket and the analysis show the new names.
+            TreeView tree = (TreeView)Ui.Get(form, "treeView1");
+            tree.Nodes[0].Nodes[0].Text = "HOST-A";
+            tree.Nodes[0].Nodes[1].Text = "HOST-B";
             try
             {
                 Ui.Run(() => Ui.Raise(form, "miDirectoryAnalysis_Click"),
-                    Ui.Click("Start Analysis"),
+                    delegate(Form bucket)
+                    {
+                        Assert.Equal(new[] { "HOST-A", "HOST-B" }, ((ListView)Ui.Get(bucket, "listView1")).Items.Cast<ListViewItem>().Select(item => item.Text));
+                        Ui.Click("Start Analysis")(bucket);
+                    },
                     delegate(Form analysis)
                     {
+                        Control page = ((TabControl)Ui.Get(analysis, "tabControl1")).TabPages[0];
+                        Assert.Contains("HOST-B", page.Controls.OfType<Label>().Select(label => label.Text));
                         ListView lv1 = List(objAnalysis, 0);
                         ListView lv2 = List(objAnalysis, 1);
                         Assert.Equal(4, lv1.Items.Count);

@@ -98,10 +98,21 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
+                // Typed answers and a renamed machine, unsaved, stay through the import.
+                ((TextBox)((Questioners)form.m_QuestionsCollection[1]).m_ControlSecondary).Text = "typed, unsaved";
+                ((CheckBox)((Questioners)form.m_QuestionsCollection[3]).m_ControlSecondary).Checked = true;
+                TreeView tree = (TreeView)Ui.Get(form, "treeView1");
+                tree.Nodes[0].Nodes[0].Text = "Machine:RENAMED";
+
                 Ui.Run(() => Ui.Raise(form, "menuitem_FileImport_Click"), Ui.File(strFile));
 
                 Assert.Equal(2, form.m_AllMachineInfoCollection.Count);
-                Assert.Equal(2, ((TreeView)Ui.Get(form, "treeView1")).Nodes[0].Nodes.Count);
+                Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+                Assert.Equal("Machine:RENAMED", tree.Nodes[0].Nodes[0].Text);
+                Assert.Equal("typed, unsaved", ((TextBox)((Questioners)form.m_QuestionsCollection[1]).m_ControlSecondary).Text);
+                Assert.True(((CheckBox)((Questioners)form.m_QuestionsCollection[3]).m_ControlSecondary).Checked);
+                // The rebuilt questions are laid out from just below the SR summary again.
+                Assert.Equal(form.txtSRDetails.Bottom + 5, ((Questioners)form.m_QuestionsCollection[0]).m_ControlPrimary.Top);
                 Assert.Equal(8, form.m_QuestionsCollection.Count);
                 Assert.Equal("InTouch 10", ((TextBox)((Questioners)form.m_QuestionsCollection[5]).m_ControlSecondary).Text);
                 Assert.Single(((AllMachineInformation)form.m_AllMachineInfoCollection[1]).m_arrProducts);

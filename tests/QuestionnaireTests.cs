@@ -147,6 +147,10 @@ namespace DalraVex.Tests
                 Ui.Run(() => Ui.Raise(admin, "miQuestiones_Clear_Click"),
                     Ui.Message("delete all questions", "Yes"));
                 Assert.Empty(admin.m_QuestionsCollection);
+
+                // A question added after Clear all starts just below the SR summary again.
+                Ui.Run(() => Ui.Raise(admin, "miQuestiones_Add_Click"), AskQuestion("TEXTBOX", "Which site?", ""));
+                Assert.Equal(admin.txtSRDetails.Bottom + 5, ((Questioners)admin.m_QuestionsCollection[0]).m_ControlPrimary.Top);
             }
             finally
             {

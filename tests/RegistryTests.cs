@@ -15,6 +15,7 @@ namespace DalraVex.Tests
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DalraVexTest\\Engine"))
             {
                 key.SetValue("Port", "8080");
+                key.SetValue("Format", "%d %m");
             }
             using (RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\DalraVexTest\\Viewer"))
             {
@@ -37,8 +38,10 @@ namespace DalraVex.Tests
                 Assert.Equal(2, lvKeys.Items.Count);
                 lvKeys.Items[0].Selected = true;
                 ListView lvValues = (ListView)Ui.Get(form, "lvRegitryValues");
-                Assert.Equal("Port", lvValues.Items[0].Text);
-                Assert.Equal("8080", lvValues.Items[0].SubItems[1].Text);
+                ListViewItem port = lvValues.Items.Cast<ListViewItem>().Single(item => item.Text == "Port");
+                Assert.Equal("8080", port.SubItems[1].Text);
+                // Data holding '%' show whole: only the first '%' parts name and data.
+                Assert.Equal("%d %m", lvValues.Items.Cast<ListViewItem>().Single(item => item.Text == "Format").SubItems[1].Text);
 
                 string strDeleted = lvKeys.Items[0].Text;
                 Ui.Run(() => Ui.Raise(form, "buttRegitryDelete_Click"), Ui.Message("delete selected items", "Yes"));

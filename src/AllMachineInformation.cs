@@ -57,14 +57,19 @@ namespace DalraVex
                     if (System.IO.File.Exists(System.Environment.CurrentDirectory + "\\SYSINFOLIST.ini"))
                     {
                         System.IO.StreamReader sReader = new System.IO.StreamReader(System.Environment.CurrentDirectory + "\\SYSINFOLIST.ini");
-                        while (sReader.Peek() != -1)
+                        // The reader is closed also when a line throws.
+                        try
                         {
-                            string strInfoList = sReader.ReadLine();
-                            m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,strInfoList ,ref fWaitDialog));
+                            while (sReader.Peek() != -1)
+                            {
+                                string strInfoList = sReader.ReadLine();
+                                m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,strInfoList ,ref fWaitDialog));
+                            }
                         }
-                        // The reader is closed only on the normal path; if a line throws, the
-                        // catch below is reached with the file still open.
-                        sReader.Close();
+                        finally
+                        {
+                            sReader.Close();
+                        }
                     }
                     else
                     {
@@ -493,6 +498,7 @@ namespace DalraVex
 				   {
 						strInstallLoc = "";
 				   }
+                   registrySubKey.Close();
                 }
 
 				return strInstallLoc;

@@ -138,7 +138,7 @@ namespace DalraVex
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct LOCALGROUP_MEMBERS_INFO_2
         {
-            public int lgrmi2_sid;
+            public IntPtr lgrmi2_sid;
             public int lgrmi2_sidusage;
             public string lgrmi2_domainandname;
         }
@@ -173,9 +173,9 @@ namespace DalraVex
                     iter = new IntPtr(iter.ToInt64() + System.Runtime.InteropServices.Marshal.SizeOf(typeof(LOCALGROUP_MEMBERS_INFO_2)));
                     localUsers.Add(lmUsers[i].lgrmi2_domainandname + "," +  lmUsers[i].lgrmi2_sidusage);
                 }
-                // The buffer is freed only when entries were read.
-                NetApiBufferFree(bufPtr);
             }
+            // The buffer is freed whether or not entries were read.
+            NetApiBufferFree(bufPtr);
             return localUsers;
         }
         #endregion
@@ -214,8 +214,8 @@ namespace DalraVex
         static extern int NetApiBufferFree(IntPtr Buffer);
 
         /// <summary>
-        /// Level 0 enumeration of local group names. The loop retries with a doubled size only for
-        /// code 234; 2123 also doubles the size but ends the loop.
+        /// Level 0 enumeration of local group names. The loop retries with a doubled size for codes
+        /// 234 and 2123, freeing the buffer of the call before.
         /// </summary>
         private System.Collections.ArrayList GetAllLocalGroups(string ServerName)
         {
@@ -242,6 +242,7 @@ namespace DalraVex
                 {
                     case 234:
                     case 2123:
+                        NetApiBufferFree(bufPtr);
                         bufferSize=bufferSize*2;
                         bufPtr = new System.IntPtr(bufferSize);
                         pref_max_size=bufferSize-1;
@@ -253,18 +254,18 @@ namespace DalraVex
                         break;
                 }
             }
-            while(returnVal == 234);
+            while(returnVal == 234 || returnVal == 2123);
 
             LOCALGROUP_USERS_INFO_0 group_info =new LOCALGROUP_USERS_INFO_0();
             IntPtr iter = bufPtr;
-            // Walks totalentries rather than entriesread, so a partial result can read past the
-            // returned records.
-            for (int i=0;i<totalentries;i++)
+            // Walks the records returned, entriesread.
+            for (int i=0;i<entriesread;i++)
             {
                 group_info = (LOCALGROUP_USERS_INFO_0) Marshal.PtrToStructure(iter, typeof(LOCALGROUP_USERS_INFO_0));
                 arrGroups.Add (group_info.name);
                 iter = new IntPtr(iter.ToInt64() + Marshal.SizeOf(typeof(LOCALGROUP_USERS_INFO_0)));
             }
+            NetApiBufferFree(bufPtr);
 
             return arrGroups;
         }

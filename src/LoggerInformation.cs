@@ -101,7 +101,7 @@ namespace DalraVex
 							}
 							else
 							{
-								strbExport.Append(strbTooBig + "\r\n");	
+								strbTooBig.Append(Strbuf + "\r\n");	
 
 							}						
 						}
@@ -122,8 +122,9 @@ namespace DalraVex
 				//logger server might be down or corrupt path
 			}
 
-			// With more than 1000 counted lines, the text is also written to LogInfo.txt at the
-			// root of the system drive. For example, "C:\Windows\system32" gives the prefix "C:\".
+			// With more than 1000 counted lines, the first 1000 are returned and all of them are
+			// written to LogInfo.txt at the root of the system drive. For example,
+			// "C:\Windows\system32" gives the prefix "C:\".
 			if(lines <= iNoOfLinesToRead)
 			{			
 				return strbExport.ToString();

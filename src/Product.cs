@@ -229,7 +229,9 @@ namespace DalraVex
             {
                 return "";
             }
-            return regKeyOpened.GetValue(RegKeyName, "").ToString();
+            string strValue = regKeyOpened.GetValue(RegKeyName, "").ToString();
+            regKeyOpened.Close();
+            return strValue;
 		}
 	}
 }

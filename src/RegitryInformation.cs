@@ -39,6 +39,11 @@ namespace DalraVex
 			}
 
 			RegistryKey regOpenedkey = regKey.OpenSubKey(strRemainingKey);
+			// A remote base key is this call's own: it is closed once the subkey is opened.
+			if (bIsLocalMachine == false)
+			{
+				regKey.Close();
+			}
 
 			if (regOpenedkey == null)
 			{
@@ -53,7 +58,7 @@ namespace DalraVex
 		/// Depth-first. A key adds an entry only when it has values, but its subkeys are still
 		/// walked. Every key is closed after its children, including the one passed in, so callers
 		/// must not use it afterwards. Subkeys that OpenSubKey cannot find come back null and are
-		/// ignored.
+		/// ignored, and so are subkeys this user may not read.
 		/// </summary>
 		public void GetRegitryEx(RegistryKey regKey)
 		{
@@ -70,7 +75,15 @@ namespace DalraVex
 				
 				foreach (string strSub in strSubKeys)
 				{
-					GetRegitryEx(regKey.OpenSubKey(strSub, false));
+					RegistryKey regSubKey = null;
+					try
+					{
+						regSubKey = regKey.OpenSubKey(strSub, false);
+					}
+					catch (System.Security.SecurityException)
+					{
+					}
+					GetRegitryEx(regSubKey);
 				}
 				regKey.Close();
 			}

@@ -44,14 +44,31 @@ namespace DalraVex
 					// holding "C:\X" gives "Path%C:\X".
 					if(strVal == "")
 					{
-						m_Values.Add("(Default)%" + regKey.GetValue(strVal, "").ToString());
+						m_Values.Add("(Default)%" + ValueText(regKey.GetValue(strVal, "")));
 					}
 					else
 					{
-						m_Values.Add(strVal + "%" + regKey.GetValue(strVal, "").ToString());
+						m_Values.Add(strVal + "%" + ValueText(regKey.GetValue(strVal, "")));
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// A multi-string value gives its strings, a binary value its bytes in hex, each
+		/// separated by a space, as "a b" or "01 AB"; any other value its text.
+		/// </summary>
+		private static string ValueText(object objValue)
+		{
+			if (objValue is string[])
+			{
+				return String.Join(" ", (string[])objValue);
+			}
+			if (objValue is byte[])
+			{
+				return BitConverter.ToString((byte[])objValue).Replace("-", " ");
+			}
+			return objValue.ToString();
 		}
 	}
 

@@ -13,9 +13,9 @@
 #define ERROR_INVALID_LEVEL 124
 #define NERR_GroupNotFound 2220
 
-/* LOCALGROUP_MEMBERS_INFO_2 as ArchestrAUserInfo declares it. */
+/* LOCALGROUP_MEMBERS_INFO_2: the SID pointer, its use and the name. */
 typedef struct {
-    int32_t lgrmi2_sid;
+    void *lgrmi2_sid;
     int32_t lgrmi2_sidusage;
     WCHAR16 *lgrmi2_domainandname;
 } LOCALGROUP_MEMBERS_INFO_2;
@@ -128,7 +128,7 @@ int32_t NetLocalGroupGetMembers(const WCHAR16 *servername, const WCHAR16 *localg
     for (i = 0; i < members.count; i++) {
         char name[600];
         snprintf(name, sizeof(name), "%s%s", prefix, members.items[i]);
-        records[i].lgrmi2_sid = 0;
+        records[i].lgrmi2_sid = NULL;
         records[i].lgrmi2_sidusage = 1;
         records[i].lgrmi2_domainandname = text;
         text = utf8_to_w16(text, name);

@@ -34,12 +34,12 @@ namespace DalraVex
 				return (0);
 
             //Perform comparison
-            ListViewItem it = (ListViewItem)o2;
+            ListViewItem it = (ListViewItem)o1;
             // ByColumn must be below both items' SubItems count, or the indexer throws
             // ArgumentOutOfRangeException.
             string str1 = it.SubItems[ByColumn].Text;
 
-            ListViewItem it1 = (ListViewItem)o1;
+            ListViewItem it1 = (ListViewItem)o2;
             string str2 = it1.SubItems[ByColumn].Text;
 
             int compareResult;

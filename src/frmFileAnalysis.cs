@@ -305,15 +305,15 @@ namespace DalraVex
 								// row when it becomes j.
 								fInfoLook.m_bAlreadyAnalysed = true;
 							}
-							// now go all the way back until j (current machine)
-							// and set empty strings for all files found in 
-							// next buck(s)
-							for (int gap = 0; gap<=j-1; gap++)
-							{
-								DirectoryAnalysisBucket gapBuck = (DirectoryAnalysisBucket)
-									objDirAnalysis.m_arrDirAnalysisBuck[gap];
-								this.AddItem(gapBuck.m_listViewFileAnalysis, "", "", "", "");
-							}
+						}
+						// now go all the way back until j (current machine)
+						// and set empty strings for all files found in 
+						// next buck(s), one row for this file
+						for (int gap = 0; gap<=j-1; gap++)
+						{
+							DirectoryAnalysisBucket gapBuck = (DirectoryAnalysisBucket)
+								objDirAnalysis.m_arrDirAnalysisBuck[gap];
+							this.AddItem(gapBuck.m_listViewFileAnalysis, "", "", "", "");
 						}
 					}
 				}

@@ -217,12 +217,15 @@ namespace DalraVex
                 v_item.Tag = v_bucket;
             }
             
-            // When the list is empty, Start Analysis and Remove start disabled; Remove All is left
-            // enabled.
+            // When the list is empty, Remove starts disabled; Remove All is left enabled. A
+            // comparison needs at least two entries, so with fewer Start Analysis starts disabled.
             if (listView1.Items.Count <= 0)
             {
-                buttStartAnalysis.Enabled = false;
                 buttRemove.Enabled = false;
+            }
+            if (listView1.Items.Count <= 1)
+            {
+                buttStartAnalysis.Enabled = false;
             }
         }
 

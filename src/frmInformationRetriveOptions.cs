@@ -610,9 +610,8 @@ namespace DalraVex
 		}
 
 		/// <summary>
-		/// Copies the control state into the out struct. It throws if any of the three count boxes
-		/// holds non-numeric text, whatever is checked, so it should be called only after OK
-		/// validation succeeds, or with values set by SetOptions.
+		/// Copies the control state into the out struct. OK validation checks only the count boxes
+		/// of the chosen modes; a box left with text that is not a number gives -1.
 		/// </summary>
 		public void GetOptions(out GlobalClass.RetrieveOptions rtOptions)
 		{
@@ -630,11 +629,9 @@ namespace DalraVex
 
 			rtOptions.bIsLoggerInfo = chkLoggerInfo.Checked;
 			rtOptions.bIsLoggerInfoDuration = rbLoggerDuration.Checked;
-			// Convert.ToInt32 throws FormatException or OverflowException on text that is not a
-			// whole number in Int32 range. A null or empty string gives 0 or throws, per Convert's
-			// rules. All three counts are converted here whatever mode is chosen, so disabled
-			// boxes must still hold numbers.
-			rtOptions.iLoggerInfoDuration = Convert.ToInt32(txtLoggerDuration.Text);
+			// All three counts are read whatever mode is chosen, so a box of a mode not chosen,
+			// which OK does not check, may hold any text.
+			rtOptions.iLoggerInfoDuration = ConvertToNumber(txtLoggerDuration.Text);
 			rtOptions.dtLoggerInfoStart = dtpLoggerFixTimeStart.Value;
 			rtOptions.dtLoggerInfoEnd = dtpLoggerFixTimeEnd.Value;
 
@@ -644,10 +641,8 @@ namespace DalraVex
 			rtOptions.bIsEvents_LastEntried = rbEventsLastEntries.Checked;
 			rtOptions.bIsEvents_Duration = rbEventsDuration.Checked;
 			rtOptions.bIsEvents_FixTime = rbEventsFixTime.Checked;
-			// This runs even when "Last entries" is not the chosen mode, so this box must still
-			// parse.
-			rtOptions.iEvents_LastEntried_Count = Convert.ToInt32(txtEventsLastEntriesCount.Text);
-			rtOptions.iEvents_Duration_Count = Convert.ToInt32(txtEventsDurationCount.Text);
+			rtOptions.iEvents_LastEntried_Count = ConvertToNumber(txtEventsLastEntriesCount.Text);
+			rtOptions.iEvents_Duration_Count = ConvertToNumber(txtEventsDurationCount.Text);
 			rtOptions.dtEvents_FixeTimeStart = dtEventsFixTimeStart.Value;
 			rtOptions.dtEvents_FixeTimeEnd = dtEventsFixTimeEnd.Value;
 		}
@@ -673,7 +668,9 @@ namespace DalraVex
 			chkSysInfo.Checked = rtOptions.bIsSysInfo;
 
 			chkLoggerInfo.Checked = rtOptions.bIsLoggerInfo;
+			// Both are set, as for the machine: unchecking rbLoggerDuration alone checks neither.
 			rbLoggerDuration.Checked = rtOptions.bIsLoggerInfoDuration ;
+			rbLoggerFixTime.Checked = !rtOptions.bIsLoggerInfoDuration;
 			txtLoggerDuration.Text = rtOptions.iLoggerInfoDuration.ToString();
 			dtpLoggerFixTimeStart.Value = rtOptions.dtLoggerInfoStart;
 			dtpLoggerFixTimeEnd.Value = rtOptions.dtLoggerInfoEnd;
@@ -818,7 +815,7 @@ namespace DalraVex
 		}
 
 		/// <summary>
-		/// Returns -1 when parsing fails. The callers treat values of 0 or less as invalid, so a
+		/// Returns -1 when parsing fails. The OK checks treat values of 0 or less as invalid, so a
 		/// failed parse is reported as "greater than zero" rather than as "not a number".
 		/// </summary>
 		private int ConvertToNumber(string num)
@@ -850,9 +847,8 @@ namespace DalraVex
 			// Get Domain & user name
 			string strUser;
 			strUser = WindowsIdentity.GetCurrent().Name;
-			// The result of Replace is discarded, so strUser keeps any quote characters; only the
-			// IndexOf split below acts on the name.
-			strUser.Replace("'", "");
+			// Quote characters are stripped from the name.
+			strUser = strUser.Replace("'", "");
 
 			// Parse Name to get user name and domain info
 			int index;
@@ -893,8 +889,8 @@ namespace DalraVex
 			EnableDisableLoggerControls();
 		}
 		/// <summary>
-		/// Duration mode enables only the hour box, and fix-time mode enables only the two pickers.
-		/// This method does not look at chkLoggerInfo.
+		/// Duration mode enables only the hour box, and fix-time mode enables only the two pickers,
+		/// each only while logger information is checked.
 		/// </summary>
 		private void EnableDisableLoggerControls()
 		{
@@ -902,29 +898,24 @@ namespace DalraVex
 			{
 				dtpLoggerFixTimeStart.Enabled = false;
 				dtpLoggerFixTimeEnd.Enabled = false;
-				txtLoggerDuration.Enabled = true;
+				txtLoggerDuration.Enabled = chkLoggerInfo.Checked;
 			}
 			else
 			{
-				dtpLoggerFixTimeStart.Enabled = true;
-				dtpLoggerFixTimeEnd.Enabled = true;
+				dtpLoggerFixTimeStart.Enabled = chkLoggerInfo.Checked;
+				dtpLoggerFixTimeEnd.Enabled = chkLoggerInfo.Checked;
 				txtLoggerDuration.Enabled = false;
 			}
 		}
 
 		/// <summary>
-		/// When unchecked, this disables the two radio buttons and, in duration mode, the hour box.
-		/// The pickers are left as they were, so in fix-time mode they stay enabled while logging
-		/// is off.
+		/// When unchecked, this disables the two radio buttons and the box or pickers of the mode.
 		/// </summary>
 		private void chkLoggerInfo_CheckedChanged(object sender, System.EventArgs e)
 		{
 			rbLoggerDuration.Enabled = chkLoggerInfo.Checked;
 			rbLoggerFixTime.Enabled = chkLoggerInfo.Checked;
-			if (rbLoggerDuration.Checked)
-			{
-				txtLoggerDuration.Enabled = chkLoggerInfo.Checked;
-			}
+			EnableDisableLoggerControls();
 		}
 
 		/// <summary>

@@ -20,6 +20,7 @@ namespace DalraVex
         public delegate void Del_DisplayInformationAfterLoadFile();
         public delegate void Del_ThreadStopped();
         public delegate void Del_ShowSelectedNodeInformation();
+        public delegate void Del_SetText(Control ctlText, string strText);
 
         DirectoryAnalysis m_objDirAnalysis = new DirectoryAnalysis();
         public System.Collections.ArrayList m_QuestionsCollection = new System.Collections.ArrayList();
@@ -1634,17 +1635,31 @@ namespace DalraVex
             m_fWait = new frmWait();
             m_fWait.ShowDialog();
 
+            if (m_SaveRequired)
+            {
+                MessageBox.Show("Error saving the file, it may be read-only or in use", m_ApplicationTitle);
+                return;
+            }
             this.Text = m_ApplicationTitle + " - (" + m_FileName + ")";
         }
 
         private void SaveInformation()
         {
             //Save information to file
-            SaveFileToXML(m_FileName);
-            // After the first save the target file name is known, so later saves skip the dialog
-            // and take the ".Bak" backup path instead.
-            m_Mode = "OPEN"; // ony one time we should go to NEW mode only, After save file should go in OPEN mode
-            m_SaveRequired = false;
+            try
+            {
+                SaveFileToXML(m_FileName);
+                // After the first save the target file name is known, so later saves skip the dialog
+                // and take the ".Bak" backup path instead.
+                m_Mode = "OPEN"; // ony one time we should go to NEW mode only, After save file should go in OPEN mode
+                m_SaveRequired = false;
+            }
+            catch (Exception)
+            {
+                // A file that cannot be written leaves the changes unsaved; menuitem_FileSave_Click
+                // says so once the wait dialog is closed.
+                m_SaveRequired = true;
+            }
             // Closing the wait dialog must happen on the UI thread, because the dialog was shown
             // there. The modal ShowDialog in menuitem_FileSave_Click returns only after this call.
             this.Invoke(new Del_ThreadStopped(ThreadStopped));
@@ -1698,6 +1713,11 @@ namespace DalraVex
                 System.Threading.Thread.Sleep(100);
             }
             this.Invoke(new Del_ThreadStopped(ThreadStopped));
+        }
+
+        private void SetText(Control ctlText, string strText)
+        {
+            ctlText.Text = strText;
         }
 
         private void DisplayInformationAfterLoadFile()
@@ -2739,8 +2759,8 @@ namespace DalraVex
                     objMac.m_arrProducts.Remove(item.Tag);
                     item.Remove();
                 }
+                this.MarkFileIsChanged();
             }
-            this.MarkFileIsChanged();
         }
         #endregion
 
@@ -2836,8 +2856,8 @@ namespace DalraVex
                     objMac.m_arrProducts.Remove(item.Tag);
                     item.Remove();
                 }
+                this.MarkFileIsChanged();
             }
-            this.MarkFileIsChanged();
         }
 
         /// <summary>
@@ -2866,12 +2886,13 @@ namespace DalraVex
             XmlDocument RootDoc = new XmlDocument();
             // No resolver, so external DTDs and entities are not fetched while the file loads.
             RootDoc.XmlResolver = null;
-            // Malformed XML, as missing or non-ROOT top elements, causes a false return.
+            // A file that cannot be read or is malformed XML, as missing or non-ROOT top elements,
+            // causes a false return.
             try
             {
                 RootDoc.Load(fileName);
             }
-            catch (XmlException)
+            catch (Exception)
             {
                 return false;
             }
@@ -2893,16 +2914,18 @@ namespace DalraVex
                     {
                         switch (nChild.Name.ToUpper())
                         {
+                            // Open loads on a worker thread: the text boxes are set on the window's
+                            // own thread.
                             case "SRNO":
-                                txtSRNo.Text = nChild.InnerText;
+                                this.Invoke(new Del_SetText(SetText), new object[] { txtSRNo, nChild.InnerText });
                                 break;
 
                             case "SRDETAIL":
-                                txtSRDetails.Text = nChild.InnerText;
+                                this.Invoke(new Del_SetText(SetText), new object[] { txtSRDetails, nChild.InnerText });
                                 break;
 
                             case "NOTES":
-                                txtNotes.Text = this.GetCDATAString(nChild.InnerText);
+                                this.Invoke(new Del_SetText(SetText), new object[] { txtNotes, this.GetCDATAString(nChild.InnerText) });
                                 break;
                         }
                     }
@@ -3661,7 +3684,15 @@ namespace DalraVex
         {
             StreamWriter writer;
             // Always writes to a fixed path and overwrites any earlier export.
-            writer = new StreamWriter("c:\\fileList.csv", false);
+            try
+            {
+                writer = new StreamWriter("c:\\fileList.csv", false);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Version information file could not be created at following location \r\n" + "c:\\fileList.csv\r\n" + ex.Message, m_ApplicationTitle);
+                return;
+            }
             writer.Write(scontents);
             writer.Close();
 

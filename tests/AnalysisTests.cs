@@ -104,6 +104,34 @@ namespace DalraVex.Tests
         }
 
         [Fact]
+        public void FourMachinesKeepTheirRowsAlignedForAFileOnlyTheSecondHas()
+        {
+            DirectoryAnalysis objAnalysis = new DirectoryAnalysis();
+            for (int i = 1; i <= 4; i++)
+            {
+                AllMachineInformation objMachine = new AllMachineInformation();
+                objMachine.m_MachineName = "Machine:M" + i;
+                Product objProd = new Product("Galleto A", "1", "/opt/a", 1, false);
+                objProd.AddFileManually("/same.dll", "1.0.0.0", "12/1/2026 10:00:00 AM", "100", "1.0", "Galleto");
+                if (i == 2)
+                {
+                    objProd.AddFileManually("/only2.dll", "1.0.0.0", "12/1/2026 10:00:00 AM", "100", "1.0", "Galleto");
+                }
+                objMachine.m_arrProducts.Add(objProd);
+                objAnalysis.AddToBucket(objMachine, objProd);
+            }
+            frmFileAnalysis analysis = new frmFileAnalysis();
+            analysis.StartAnalysis(ref objAnalysis, true, false);
+            int iRow = Row(List(objAnalysis, 1), "/only2.dll").Index;
+            for (int i = 0; i < 4; i++)
+            {
+                Assert.Equal(2, List(objAnalysis, i).Items.Count);
+                Assert.Equal(i == 1 ? "/only2.dll" : "", List(objAnalysis, i).Items[iRow].Text);
+            }
+            analysis.Dispose();
+        }
+
+        [Fact]
         public void BucketRemovesAndExportsAList()
         {
             DirectoryAnalysis objAnalysis = TwoMachines();

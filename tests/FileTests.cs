@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using Xunit;
@@ -52,8 +53,12 @@ namespace DalraVex.Tests
             frmParent form = Ui.StartProgram();
             try
             {
+                // The loading worker hands the loaded text to the window's own thread.
+                int iThread = -1;
+                form.txtSRNo.TextChanged += delegate { iThread = Thread.CurrentThread.ManagedThreadId; };
                 Ui.Run(() => Ui.Raise(form, "menuitem_FileOpen_Click"), Ui.File(strFile));
 
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, iThread);
                 Assert.Equal("1234", form.txtSRNo.Text);
                 Assert.Equal("Summary of 1234", form.txtSRDetails.Text);
                 Assert.Equal("Notes <b>&amp;</b>", ((TextBox)Ui.Get(form, "txtNotes")).Text);
@@ -144,6 +149,30 @@ namespace DalraVex.Tests
                 Assert.Equal("", form.txtSRNo.Text);
                 Assert.Equal("NEW", form.m_Mode);
                 Assert.Equal(4, form.m_QuestionsCollection.Count);
+
+                // A file that cannot be read (here a folder) fails the load the same way.
+                Assert.False((bool)Ui.Call(form, "LoadFileFromXML", Ui.NewFolder()));
+            }
+            finally
+            {
+                Ui.Close(form);
+            }
+        }
+
+        [Fact]
+        public void SaveThatCannotWriteSaysSoAndKeepsTheChangesUnsaved()
+        {
+            frmParent form = Ui.StartProgram();
+            try
+            {
+                // The file's place is taken by a folder, so it cannot be written.
+                form.m_FileName = Ui.NewFolder();
+                form.m_Mode = "OPEN";
+                Ui.Set(form, "m_SaveRequired", false);
+                Ui.Run(() => Ui.Raise(form, "menuitem_FileSave_Click"), Ui.Message("Error saving the file", "OK"));
+
+                Assert.True((bool)Ui.Get(form, "m_SaveRequired"));
+                Assert.Null(Ui.Get(form, "m_fWait"));
             }
             finally
             {

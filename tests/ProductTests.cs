@@ -141,8 +141,9 @@ namespace DalraVex.Tests
             ListView lvFiles = (ListView)Ui.Get(dialog, "lvFiles");
 
             Ui.Call(dialog, "lvFiles_ColumnClick", lvFiles, new ColumnClickEventArgs(1));
+            // The first click sorts ascending: versions 1.0.0.1, 1.0.0.2, 1.0.0.9.
             string[] first = lvFiles.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-            Assert.True(first.SequenceEqual(new[] { "/c.dll", "/b.dll", "/a.dll" }) || first.SequenceEqual(new[] { "/a.dll", "/b.dll", "/c.dll" }));
+            Assert.Equal(new[] { "/c.dll", "/b.dll", "/a.dll" }, first);
 
             Ui.Call(dialog, "lvFiles_ColumnClick", lvFiles, new ColumnClickEventArgs(1));
             Assert.Equal(first.Reverse(), lvFiles.Items.Cast<ListViewItem>().Select(i => i.Text));
@@ -189,7 +190,20 @@ namespace DalraVex.Tests
                 // Export its file versions, the framework's own files left out.
                 Directory.CreateDirectory(Path.Combine(Environment.CurrentDirectory, "c:"));
                 Ui.Run(() => lvOther.ContextMenu.MenuItems[3].PerformClick(), Ui.Message("Version information file has been created", "OK"));
-                Assert.Equal("/opt/e\\/e.exe,2.0.0.0\r\n", File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "c:", "fileList.csv")));
+                string strExport = Path.Combine(Environment.CurrentDirectory, "c:", "fileList.csv");
+                Assert.Equal("/opt/e\\/e.exe,2.0.0.0\r\n", File.ReadAllText(strExport));
+
+                // A file that cannot be written there is reported, not thrown.
+                File.Delete(strExport);
+                Directory.CreateDirectory(strExport);
+                try
+                {
+                    Ui.Run(() => lvOther.ContextMenu.MenuItems[3].PerformClick(), Ui.Message("could not be created", "OK"));
+                }
+                finally
+                {
+                    Directory.Delete(strExport);
+                }
             }
             finally
             {

@@ -2447,6 +2447,12 @@ namespace DalraVex
         #region System Information Retrieval
         public void RetrieveInfo()
         {
+            // Information is retrieved for a machine node; the root carries no machine, as the
+            // System Information tab's own button, disabled then, shows.
+            if (DoesChangeAllowed() == false)
+            {
+                return;
+            }
             frmInformationRetriveOptions objOptions = new frmInformationRetriveOptions();
 
             //Set current options

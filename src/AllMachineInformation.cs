@@ -41,7 +41,7 @@ namespace DalraVex
         public void RetrieveInformation(GlobalClass.RetrieveOptions retrieveOptions, ref frmWait fWaitDialog)
      
         {
-            System.Text.StringBuilder m_SystemInfoBuilder = new System.Text.StringBuilder();
+            System.Text.StringBuilder strbSystemInfo = new System.Text.StringBuilder();
             SystemInformation objSystem = new SystemInformation();
 
             //---------------------------------------------------------
@@ -63,7 +63,7 @@ namespace DalraVex
                             while (sReader.Peek() != -1)
                             {
                                 string strInfoList = sReader.ReadLine();
-                                m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,strInfoList ,ref fWaitDialog));
+                                strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,strInfoList ,ref fWaitDialog));
                             }
                         }
                         finally
@@ -75,30 +75,30 @@ namespace DalraVex
                     {
                         // Built-in default list used when no SYSINFOLIST.ini is found. The third
                         // field is passed on as the "OS or other" flag for each class.
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"PC Information|ComputerSystemProduct|TRUE|Vendor,Name",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Operating System|OperatingSystem|TRUE|CSName,Name,CSDVersion,Version,TotalVirtualMemorySize,TotalVisibleMemorySize,FreePhysicalMemory,FreeSpaceInPagingFiles,FreeVirtualMemory,DataExecutionPrevention_32BitApplications,DataExecutionPrevention_Available,LastBootUpTime,LocalDateTime,MaxProcessMemorySize,OSLanguage,SizeStoredInPagingFiles,SystemDirectory,SystemDrive,WindowsDirectory",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"PC Information|ComputerSystemProduct|TRUE|Vendor,Name",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Operating System|OperatingSystem|TRUE|CSName,Name,CSDVersion,Version,TotalVirtualMemorySize,TotalVisibleMemorySize,FreePhysicalMemory,FreeSpaceInPagingFiles,FreeVirtualMemory,DataExecutionPrevention_32BitApplications,DataExecutionPrevention_Available,LastBootUpTime,LocalDateTime,MaxProcessMemorySize,OSLanguage,SizeStoredInPagingFiles,SystemDirectory,SystemDrive,WindowsDirectory",ref fWaitDialog));
                         // An empty property field after the last bar still yields a one-element
                         // array holding an empty string, not null.
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Other Information|Other|TRUE|",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Display Configuration|DisplayConfiguration|TRUE|Caption,PelsWidth,PelsHeight,DisplayFrequency,LogPixels,BitsPerPel,Description,DriverVersion",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Processor Information|Processor|TRUE|Name",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Disk Information|LogicalDisk|FALSE|Name,Description,FileSystem,Size,FreeSpace,ProviderName,DriveType",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Process Information|Process|FALSE|Name,ProcessID,Handle,Priority,CreationDate,HandleCount,GDIObjects,UserObjects,WorkingSetSize,VirtualSize,ThreadCount,MaximumWorkingSetSize,MinimumWorkingSetSize,KernelModeTime,UserModeTime,Description,PageFaults,ExecutablePath,CommandLine",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Service Information|Service|FALSE|Name,DisplayName,ServiceType,StartMode,State,ProcessId,StartName,Status,PathName",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Environment Variable Information|Environment|FALSE|Name,SystemVariable,VariableValue",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Network Adaptors|NetworkAdapter|FALSE|Name,Manufacturer,MACAddress,Description",ref fWaitDialog));
-                        m_SystemInfoBuilder.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Share Information|Share|FALSE|Name,Path,Status,Type,Caption,Description,MaximumAllowed,AllowMaximum,AccessMask",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Other Information|Other|TRUE|",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Display Configuration|DisplayConfiguration|TRUE|Caption,PelsWidth,PelsHeight,DisplayFrequency,LogPixels,BitsPerPel,Description,DriverVersion",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Processor Information|Processor|TRUE|Name",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Disk Information|LogicalDisk|FALSE|Name,Description,FileSystem,Size,FreeSpace,ProviderName,DriveType",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Process Information|Process|FALSE|Name,ProcessID,Handle,Priority,CreationDate,HandleCount,GDIObjects,UserObjects,WorkingSetSize,VirtualSize,ThreadCount,MaximumWorkingSetSize,MinimumWorkingSetSize,KernelModeTime,UserModeTime,Description,PageFaults,ExecutablePath,CommandLine",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Service Information|Service|FALSE|Name,DisplayName,ServiceType,StartMode,State,ProcessId,StartName,Status,PathName",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Environment Variable Information|Environment|FALSE|Name,SystemVariable,VariableValue",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Network Adaptors|NetworkAdapter|FALSE|Name,Manufacturer,MACAddress,Description",ref fWaitDialog));
+                        strbSystemInfo.Append(ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions ,"Share Information|Share|FALSE|Name,Path,Status,Type,Caption,Description,MaximumAllowed,AllowMaximum,AccessMask",ref fWaitDialog));
                     }
                 }
                 if(retrieveOptions.bIsAppServerUserInfo == true )
                 {
                     // Only three fields, so the property array passed on is null.
-                    m_SystemInfoBuilder.Append( ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions , "ArchestrA & Local User Information|ArchestrAUser|TRUE" , ref fWaitDialog));
+                    strbSystemInfo.Append( ParseStringAndRetreiveInformation(ref objSystem ,ref retrieveOptions , "ArchestrA & Local User Information|ArchestrAUser|TRUE" , ref fWaitDialog));
                 }
 
                 // Assigned only after every line has succeeded; a throw part way leaves
                 // m_SystemInfo unchanged and discards the partial text.
-                m_SystemInfo = m_SystemInfoBuilder.ToString();
+                m_SystemInfo = strbSystemInfo.ToString();
             
             }
             catch(System.Exception ex)
@@ -276,7 +276,7 @@ namespace DalraVex
         /// </summary>
         public void SysInfoRetrieveProductInformation2(ref System.Collections.ArrayList  arrProdInfo , bool bIsProductInfoWW , bool bIsProductInfoOther , bool bIsProductInfoDir)
         {
-            const String RegKeyUninstall2= "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Installer\\UserData\\S-1-5-18\\Products";
+            const String RegKeyInstallerProducts= "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Installer\\UserData\\S-1-5-18\\Products";
 
             RegistryKey registryKey;
 
@@ -289,7 +289,7 @@ namespace DalraVex
                     return;
                 }
 
-                RegistryKey registrySubKey = registryKey.OpenSubKey(RegKeyUninstall2,false);
+                RegistryKey registrySubKey = registryKey.OpenSubKey(RegKeyInstallerProducts,false);
                 if (registrySubKey == null )
                 {
                     registryKey.Close();

@@ -24,11 +24,11 @@ namespace DalraVex
 		/// </summary>
 		/// <param name="fileName"></param>
 		/// <param name="allMachineInfoCollection"></param>
-		/// <param name="m_QuestionsCollection"></param>
+		/// <param name="questionsCollection"></param>
 		/// <param name="SRNo"></param>
 		/// <param name="SRDetail"></param>
 		/// <param name="strNotes"></param>
-		public void GenerateReport(string fileName, ref ArrayList allMachineInfoCollection, ref ArrayList m_QuestionsCollection, string SRNo, string SRDetail, string strNotes)
+		public void GenerateReport(string fileName, ref ArrayList allMachineInfoCollection, ref ArrayList questionsCollection, string SRNo, string SRDetail, string strNotes)
 		{
 			// open a stream to write a file
 			System.IO.StreamWriter oWriter = new System.IO.StreamWriter(fileName, false);
@@ -60,7 +60,7 @@ namespace DalraVex
 			strBldHTMLPage.Append("  </table>\r\n");
 			
 			// generate questioners
-			strBldHTMLPage.Append(Generate_Questioners(ref m_QuestionsCollection));
+			strBldHTMLPage.Append(Generate_Questioners(ref questionsCollection));
 			
 			// write the generated information to a file
 			oWriter.Write(strBldHTMLPage.ToString());
@@ -124,9 +124,9 @@ namespace DalraVex
 		/// <summary>
 		/// Function for generation of questioners
 		/// </summary>
-		/// <param name="m_QuestionsCollection"></param>
+		/// <param name="questionsCollection"></param>
 		/// <returns></returns>
-		private string Generate_Questioners(ref ArrayList m_QuestionsCollection)
+		private string Generate_Questioners(ref ArrayList questionsCollection)
 		{
 			System.Text.StringBuilder strBldHTMLPage = new System.Text.StringBuilder();
 
@@ -137,7 +137,7 @@ namespace DalraVex
 			strBldHTMLPage.Append("        <td width='70%' BGCOLOR='#CCCCCC'><b>Answer</b></td>\r\n");
 			strBldHTMLPage.Append("    </tr>\r\n");
 			
-			foreach(Questioners objQuestioner in m_QuestionsCollection)
+			foreach(Questioners objQuestioner in questionsCollection)
 			{
 				strBldHTMLPage.Append("    <tr>\r\n");
 				
@@ -273,13 +273,13 @@ namespace DalraVex
 		/// <summary>
 		/// Function for generating registry information
 		/// </summary>
-		/// <param name="m_objRegInfo"></param>
+		/// <param name="objRegInfo"></param>
 		/// <param name="iMachineLinkCounter"></param>
 		/// <returns></returns>
-		private string Generate_RegitryDetails(RegitryInformation m_objRegInfo, int iMachineLinkCounter)
+		private string Generate_RegitryDetails(RegitryInformation objRegInfo, int iMachineLinkCounter)
 		{
 			// Nothing to show if there is no registry information
-			if(m_objRegInfo.m_RegitryInformation.Count <= 0)
+			if(objRegInfo.m_RegitryInformation.Count <= 0)
 			{
 				return "";
 			}
@@ -295,7 +295,7 @@ namespace DalraVex
 			strBldHTMLPage.Append("        <td width='50%' BGCOLOR='#CCCCCC'><b>Value</b></td>\r\n");
 			strBldHTMLPage.Append("    </tr>\r\n");
 					
-			foreach(RegitryValues objRegKeys in m_objRegInfo.m_RegitryInformation)
+			foreach(RegitryValues objRegKeys in objRegInfo.m_RegitryInformation)
 			{
 				strBldHTMLPage.Append("    <tr>\r\n");
 				// The key path gets its own row, and the name and value cells of that row stay

@@ -24,18 +24,14 @@ namespace DalraVex
         /// </summary>
         private string GetUserRole(string userName)
         {
-            System.Collections.ArrayList arrAllLocal = new System.Collections.ArrayList();
-
-            arrAllLocal = GetAllLocalGroups(null);
+            System.Collections.ArrayList arrAllLocal = GetAllLocalGroups(null);
             foreach( string locagroup  in  arrAllLocal)
             {
-                System.Collections.ArrayList  alUserList = new System.Collections.ArrayList();
-                alUserList = GetLocalGroupMembers(null , locagroup);
+                System.Collections.ArrayList  alUserList = GetLocalGroupMembers(null , locagroup);
                 char[] cs = ",".ToCharArray();
                 foreach( string members in alUserList)
                 {
-                    string[] userNameLocal = null ;
-                    userNameLocal =members.Split(cs );                                                
+                    string[] userNameLocal = members.Split(cs);
                     if ( userName.ToUpper() == userNameLocal[0].ToUpper() )
                     {
                         return locagroup;
@@ -226,13 +222,12 @@ namespace DalraVex
             int resume_handle=0;
 
             int bufferSize = 1024;
-            IntPtr bufPtr = new System.IntPtr(bufferSize);           
+            IntPtr bufPtr;
             int pref_max_size = (bufferSize-1);
 
             int returnVal=0 ;
             do 
             {
-                bufPtr = new System.IntPtr(bufferSize);
                 pref_max_size = (bufferSize-1);
                 // Resume handle is reset so each retry starts from the first group.
                 resume_handle = 0;
@@ -244,7 +239,6 @@ namespace DalraVex
                     case 2123:
                         NetApiBufferFree(bufPtr);
                         bufferSize=bufferSize*2;
-                        bufPtr = new System.IntPtr(bufferSize);
                         pref_max_size=bufferSize-1;
                         resume_handle = 0;
                         break;

@@ -20,7 +20,6 @@ namespace DalraVex
 			EventLogEntryCollection logCollection = logger.Entries;
 
 			ArrayList hlist = new ArrayList();
-			string[] html = {"EntryType","DateTime", "Source", "Category", "Event", "User", "Message"};
 			int count = 0;
 			// Walks from the highest index down, so the report lists the newest entries first and
 			// stops after maxEntry of them. A maxEntry of zero or less gives an empty list.
@@ -48,7 +47,7 @@ namespace DalraVex
 			logger.Close();
 
 			SystemInformation sys = new SystemInformation();
-			return sys.GetFormatedInformationSpecial("" , hlist , html).ToString();
+			return sys.GetFormatedInformationSpecial("" , hlist , itemList).ToString();
 		}
 		
 		// Get Event Logs for User defined period

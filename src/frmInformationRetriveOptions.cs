@@ -815,8 +815,8 @@ namespace DalraVex
 		}
 
 		/// <summary>
-		/// Returns -1 when parsing fails. The OK checks treat values of 0 or less as invalid, so a
-		/// failed parse is reported as "greater than zero" rather than as "not a number".
+		/// Returns -1 when parsing fails. OK checks IsValidNumber first, so there a failed parse is
+		/// reported as "not a valid number".
 		/// </summary>
 		private int ConvertToNumber(string num)
 		{

@@ -3307,8 +3307,8 @@ namespace DalraVex
 
         private void AddToBucketEx(AllMachineInformation objMachineInfo, Product pProd)
         {
-            // The per-product flag prevents duplicates in the bucket. It is never reset when
-            // ClearBucket runs on new or open.
+            // The per-product flag prevents duplicates in the bucket; RemoveFromBucket and
+            // ClearBucket reset it.
             if (pProd.m_AddedToDirAnalysisBucket == true)
             {
                 MessageBox.Show("Product is already in the directory analysis bucket");

@@ -123,8 +123,7 @@ namespace DalraVex
 			int left = 5;
 			foreach (DirectoryAnalysisBucket DirAnalBuck in objDirAnalysis.m_arrDirAnalysisBuck)
 			{
-				Label caption = null;
-				caption = new Label();
+				Label caption = new Label();
 				caption.Left = left;
 				caption.Top = 0;
 				caption.Height = 30;
@@ -134,8 +133,7 @@ namespace DalraVex
 				caption.Visible = true;
 				this.tabControl1.TabPages[0].Controls.Add(caption);
 
-				Label sub = null;
-				sub = new Label();
+				Label sub = new Label();
 				sub.Left = left;
 				sub.Top = caption.Top + caption.Height + 5;
 				sub.Text = DirAnalBuck.m_Product.m_Name;

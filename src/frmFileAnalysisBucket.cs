@@ -239,8 +239,7 @@ namespace DalraVex
 
         private void buttStartAnalysis_Click(object sender, System.EventArgs e)
         {
-            frmFileAnalysis frmFileAnalysisViewer = null;
-            frmFileAnalysisViewer = new frmFileAnalysis();
+            frmFileAnalysis frmFileAnalysisViewer = new frmFileAnalysis();
             // rbShowAll.Checked chooses all files or only mismatches; the timestamp flag can be on
             // only while the mismatch option is chosen.
             frmFileAnalysisViewer.StartAnalysis(ref m_objDirAnalysis, 
@@ -289,11 +288,10 @@ namespace DalraVex
             if (listView1.SelectedItems.Count <= 0)
                 return;
 
-            frmFileList frmFileListViewer = null;
             // Only the first selected row's file list is shown.
             DirectoryAnalysisBucket v_Bucket = 
                 (DirectoryAnalysisBucket)listView1.SelectedItems[0].Tag;
-            frmFileListViewer = new frmFileList();
+            frmFileList frmFileListViewer = new frmFileList();
             frmFileListViewer.ShowReadOnlyMode(ref v_Bucket.m_Product);
             frmFileListViewer.ShowDialog();
             frmFileListViewer.Close();

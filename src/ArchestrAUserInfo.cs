@@ -239,8 +239,6 @@ namespace DalraVex
                     case 2123:
                         NetApiBufferFree(bufPtr);
                         bufferSize=bufferSize*2;
-                        pref_max_size=bufferSize-1;
-                        resume_handle = 0;
                         break;
                     case 0:
                         break;
